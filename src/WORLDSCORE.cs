@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class WORLDSCORE : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+
+	/// <summary>
+	/// When signed out this starts sign-in instead, and the player must tap again to see the
+	/// screen.
+	/// </summary>
+	void showleaderboard(){
+		if (Prime31.PlayGameServices.isSignedIn()) {
+			Prime31.PlayGameServices.showLeaderboards();
+		} 
+		else {
+			Prime31.PlayGameServices.authenticate();
+		}
+	}
+	
+	void ShowAchieve(){
+		if (Prime31.PlayGameServices.isSignedIn()) {
+			Prime31.PlayGameServices.showAchievements();
+		} 
+		else {
+			Prime31.PlayGameServices.authenticate();
+		}
+	}
+}
