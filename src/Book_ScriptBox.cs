@@ -117,8 +117,8 @@ public class Book_ScriptBox : MonoBehaviour {
         UI_ALL.SetActive(false);
         UI_ALL.SetActive(true);
         CheckRLbtn();
-        // The page number shown is 0-based here, e.g. "0/3" on the first page.
-        Label_Index.text = "" + State_Inven + "/" + UI_INVEN.Length;
+        // The page number is shown 1-based, e.g. "1/3" on the first page.
+        Label_Index.text = "" + (State_Inven + 1) + "/" + UI_INVEN.Length;
         for (int i = 0; i < UI_INVEN.Length; i++) {
             UI_INVEN[i].SetActive(false);
         }

@@ -1283,8 +1283,8 @@ public class DataBaseScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sums slots 1..4 of each of the 8 armors, which are attack speed, crit chance, crit damage
-	/// and skill, not HP (slot 0). Each DataGet_Armor call is made four times per armor.
+	/// Sums slots 0..3 of each of the 8 armors: HP, attack speed, crit chance and crit damage. Each
+	/// DataGet_Armor call is made four times per armor.
 	/// </summary>
 	public float[] DataGet_Armor_InforData()
 	{
@@ -1304,21 +1304,21 @@ public class DataBaseScript : MonoBehaviour {
 		infoglv [6] = Singleton<DataManager>.Instance.gameData.ArmorLv [6];
 		infoglv [7] = Singleton<DataManager>.Instance.gameData.ArmorLv [7];
 
-		Info_Hp = DataGet_Armor (0,infoglv[0]) [1] + DataGet_Armor (1,infoglv[1]) [1] + DataGet_Armor (2,infoglv[2]) [1]
+		Info_Hp = DataGet_Armor (0,infoglv[0]) [0] + DataGet_Armor (1,infoglv[1]) [0] + DataGet_Armor (2,infoglv[2]) [0]
+			+ DataGet_Armor (3,infoglv[3]) [0] + DataGet_Armor (4,infoglv[4]) [0] + DataGet_Armor (5,infoglv[5]) [0]
+			+ DataGet_Armor (6,infoglv[6]) [0] + DataGet_Armor (7,infoglv[7]) [0];
+		
+		Info_AtkS = DataGet_Armor (0,infoglv[0]) [1] + DataGet_Armor (1,infoglv[1]) [1] + DataGet_Armor (2,infoglv[2]) [1]
 			+ DataGet_Armor (3,infoglv[3]) [1] + DataGet_Armor (4,infoglv[4]) [1] + DataGet_Armor (5,infoglv[5]) [1]
 			+ DataGet_Armor (6,infoglv[6]) [1] + DataGet_Armor (7,infoglv[7]) [1];
-		
-		Info_AtkS = DataGet_Armor (0,infoglv[0]) [2] + DataGet_Armor (1,infoglv[1]) [2] + DataGet_Armor (2,infoglv[2]) [2]
+
+		Info_CrC = DataGet_Armor (0,infoglv[0]) [2] + DataGet_Armor (1,infoglv[1]) [2] + DataGet_Armor (2,infoglv[2]) [2]
 			+ DataGet_Armor (3,infoglv[3]) [2] + DataGet_Armor (4,infoglv[4]) [2] + DataGet_Armor (5,infoglv[5]) [2]
 			+ DataGet_Armor (6,infoglv[6]) [2] + DataGet_Armor (7,infoglv[7]) [2];
-
-		Info_CrC = DataGet_Armor (0,infoglv[0]) [3] + DataGet_Armor (1,infoglv[1]) [3] + DataGet_Armor (2,infoglv[2]) [3]
+		
+		Info_CrD = DataGet_Armor (0,infoglv[0]) [3] + DataGet_Armor (1,infoglv[1]) [3] + DataGet_Armor (2,infoglv[2]) [3]
 			+ DataGet_Armor (3,infoglv[3]) [3] + DataGet_Armor (4,infoglv[4]) [3] + DataGet_Armor (5,infoglv[5]) [3]
 			+ DataGet_Armor (6,infoglv[6]) [3] + DataGet_Armor (7,infoglv[7]) [3];
-		
-		Info_CrD = DataGet_Armor (0,infoglv[0]) [4] + DataGet_Armor (1,infoglv[1]) [4] + DataGet_Armor (2,infoglv[2]) [4]
-			+ DataGet_Armor (3,infoglv[3]) [4] + DataGet_Armor (4,infoglv[4]) [4] + DataGet_Armor (5,infoglv[5]) [4]
-			+ DataGet_Armor (6,infoglv[6]) [4] + DataGet_Armor (7,infoglv[7]) [4];
 
 
 
@@ -1798,8 +1798,8 @@ public class DataBaseScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Piecewise price by 10-level bands. Levels 70..79 fall to the last branch (lv*1000-5000), and
-	/// 90 and above do too. Example: level 25 gives 500-140 = 360, level 75 gives 70000.
+	/// Piecewise price by 10-level bands; the last band before 90 covers 70..89. Levels 90 and above
+	/// fall to the last branch (lv*1000-5000). Example: level 25 gives 500-140 = 360, level 75 gives 17500.
 	/// </summary>
 	public int GetData_Price_Upgrade_Pupple(int index_, int lv_)
 	{
@@ -1821,7 +1821,7 @@ public class DataBaseScript : MonoBehaviour {
 				get_val_ = lv_ * 160 - 3240;
 			} else if(60 <= lv_ && lv_ < 70) {
 				get_val_ = lv_ * 200 - 4440;
-			} else if(80 <= lv_ && lv_ < 90) {
+			} else if(70 <= lv_ && lv_ < 90) {
 				get_val_ = lv_ * 300 - 5000;
 			} else {
 				get_val_ = lv_ * 1000 - 5000;
@@ -1842,7 +1842,7 @@ public class DataBaseScript : MonoBehaviour {
 				get_val_ = lv_ * 160 - 3240;
 			} else if(60 <= lv_ && lv_ < 70) {
 				get_val_ = lv_ * 200 - 4440;
-			} else if(80 <= lv_ && lv_ < 90) {
+			} else if(70 <= lv_ && lv_ < 90) {
 				get_val_ = lv_ * 300 - 5000;
 			} else {
 				get_val_ = lv_ * 1000 - 5000;
@@ -1863,7 +1863,7 @@ public class DataBaseScript : MonoBehaviour {
 				get_val_ = lv_ * 160 - 3240;
 			} else if(60 <= lv_ && lv_ < 70) {
 				get_val_ = lv_ * 200 - 4440;
-			} else if(80 <= lv_ && lv_ < 90) {
+			} else if(70 <= lv_ && lv_ < 90) {
 				get_val_ = lv_ * 300 - 5000;
 			} else {
 				get_val_ = lv_ * 1000 - 5000;

@@ -47,7 +47,7 @@ public class GameScript : MonoBehaviour
     public GameObject UI_JOYSTICK_BACK;
     public GameObject UI_ATTACKBTN;
 
-	public GameObject[] UI_OB_GET_ITEMS_UP = new GameObject[3];
+	public GameObject[] UI_OB_GET_ITEMS_UP = new GameObject[4];
 
 	public int GameState;
     

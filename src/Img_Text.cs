@@ -11,7 +11,7 @@ public class Img_Text : MonoBehaviour
     
 
     /// <summary>
-    /// Values of 1000000 and above are replaced with 9999999. Negative values give negative
+    /// Values of 1000000 and above are replaced with 999999, the most six digits show. Negative values give negative
     /// remainders, which throw on the Sprite index.
     /// </summary>
     public void  SetDamageText(int getnumb_)
@@ -25,7 +25,7 @@ public class Img_Text : MonoBehaviour
         }
         else
         {
-            GetNumber = 9999999;
+            GetNumber = 999999;
         }
 
         SetTextData(GetNumber);

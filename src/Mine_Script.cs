@@ -174,7 +174,7 @@ public class Mine_Script : MonoBehaviour {
 
     void tolobby()
     {
-        Application.LoadLevel("Lobby");
+        Application.LoadLevel("3_Lobby");
     }
 
     /// <summary>
