@@ -273,7 +273,7 @@ namespace Host
 		static bool Fillable(Type t)
 		{
 			return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) || t == typeof(AudioClip)
-				|| t == typeof(Sprite) || (t.IsClass && t.IsSerializable && t.Namespace == null && t != typeof(string));
+				|| t == typeof(Sprite) || (t.IsClass && t.IsDefined(typeof(SerializableAttribute)) && t.Namespace == null);
 		}
 
 		static object Placeholder(Type type, string name, GameObject owner, int depth)

@@ -90,7 +90,7 @@ namespace UnityEngine
 				foreach (Component c in go.components) c.destroyed = true;
 				PlayerLoop.objects.Remove(go);
 				foreach (GameObject child in PlayerLoop.objects.ToArray())
-					if (child.transform.parent == go.transform) Destroy(child);
+					if (ReferenceEquals(child.transform.parent, go.transform)) Destroy(child);
 			} else if (obj is Component c) {
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
