@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 /// <summary>
 /// Holds the saved game, keeps it in PlayerPrefs "GameData" and in the saved-game snapshot
@@ -49,10 +50,20 @@ public class DataManager : Singleton<DataManager> {
 		SaveData ();
 	}
 
-	// Answers go only to the lobby; outside it (a draw's cloud save) there is no one to tell.
-	void ToLobby (string method_) {
+	// Answers go only to the lobby; outside it (a draw's cloud save) there is no one to tell. They
+	// come a frame later, as the plug-in's do, after the lobby has shown its loading panel.
+	void ToLobby (string method_, string data_ = null) {
+		StartCoroutine (Answer (method_, data_));
+	}
+
+	IEnumerator Answer (string method_, string data_) {
+		yield return null;
 		if (Lobby_Script.instance != null) {
-			Lobby_Script.instance.SendMessage (method_);
+			if (data_ == null) {
+				Lobby_Script.instance.SendMessage (method_);
+			} else {
+				Lobby_Script.instance.SendMessage (method_, data_);
+			}
 		}
 	}
 
@@ -73,9 +84,7 @@ public class DataManager : Singleton<DataManager> {
 	}
 
 	void mLoadSnapshotSucceeded (string data) {
-		if (Lobby_Script.instance != null) {
-			Lobby_Script.instance.SendMessage ("loadend", data);
-		}
+		ToLobby ("loadend", data);
 	}
 
 	void mLoadSnapshotMissing () {
