@@ -144,14 +144,14 @@ public class Player_Script : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Defense takes a percentage off each hit, with at least 1 damage left: 100 damage against
-	/// 30 defense costs 70 HP, and 100 or more defense leaves 1.
+	/// Defense is taken off each hit, with at least 1 damage left: 100 damage against 30 defense
+	/// costs 70 HP, and defense at or above the damage leaves 1.
 	/// </summary>
 	public void Hitted (int damage_) {
 		if (!CanAct ()) {
 			return;
 		}
-		int dam = damage_ - damage_ * DEFENSE / 100;
+		int dam = damage_ - DEFENSE;
 		if (dam < 1) {
 			dam = 1;
 		}
