@@ -135,7 +135,7 @@ namespace Host
 				Add<RewardScene>("RewardScene", r => r.BackScene = "3_Lobby");
 				break;
 			case "18_Debug":
-				Add<Test>("Test", t => t.idid = 1);
+				Add<Test>("Test", t => t.idid = 19);
 				Back();
 				break;
 			default:

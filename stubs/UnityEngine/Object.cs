@@ -86,6 +86,7 @@ namespace UnityEngine
 		{
 			if (obj == null) return;
 			if (obj is GameObject go) {
+				if (go.activeInHierarchy) go.Disable();
 				go.destroyed = true;
 				foreach (Component c in go.components) c.destroyed = true;
 				PlayerLoop.objects.Remove(go);
@@ -136,12 +137,22 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (active == value) return;
-			active = value;
-			if (!value) return;
+			if (!value) {
+				Disable();
+				active = false;
+				return;
+			}
+			active = true;
 			foreach (Component c in components.ToArray()) {
 				if (c is MonoBehaviour mb && mb.awoken) { if (mb.enabled) PlayerLoop.Call(mb, "OnEnable"); }
 				else PlayerLoop.Awaken(c);
 			}
+		}
+
+		internal void Disable()
+		{
+			foreach (Component c in components.ToArray())
+				if (c is MonoBehaviour mb && mb.awoken && mb.enabled) PlayerLoop.Call(mb, "OnDisable");
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
