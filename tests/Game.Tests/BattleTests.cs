@@ -173,6 +173,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Ultimate_LockedBelowItsLevel_ChargesThenFiresOnce()
+		{
+			Boot();
+			Battle(1);
+			Do("run 2");
+			Assert.Equal(0f, G.Ult_Stream);
+			Assert.True(Obj("SK_BTN_LOCK_ULT").activeSelf);
+
+			BootWith(d => d.playerLevel = 4);
+			Battle(1);
+			Do("run 61");
+			Assert.Equal(60f, G.Ult_Stream);
+			Assert.Contains("Label_Ult: 60 / 60", Do("show"));
+			Do("send Game_Script toult");
+			Assert.Equal(0f, G.Ult_Stream, 1);
+			Do("run 1.1");
+			Assert.Contains(PlayerLoop.Objects, g => g.name == "Skill_Ult(Clone)");
+			Do("send Game_Script toult");
+			Assert.True(G.Ult_Stream < 2f);
+		}
+
+		[Fact]
 		public void Battle_Next_10xRepeatCountsDownOnClear_RestartStopsIt()
 		{
 			Boot();
