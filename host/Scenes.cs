@@ -45,6 +45,7 @@ namespace Host
 				Add<UnityAds_Cymelix_game>("UnityAds_Cymelix_game", u => u.GameId = "game");
 				Add<RewardManager>("RewardManager");
 				Add<Main_Vip>("Main_Vip", v => v.URL_REVIEW_END = "https://example.com/review");
+				Add<fps60>("fps60");
 				Add<Main_DataReset>("Main_DataReset");
 				Add<Main_Init_Data>("Main_Init_Data");
 				Add<Store_Tracking>("Store_Tracking");
@@ -86,6 +87,7 @@ namespace Host
 				break;
 			case "9_Loading_tolobby":
 				Add<BGM_SET>("BGM_SET", b => b.STATE_BGM_ = BGM_SET.State_BGM.TOLOBBY);
+				Add<FullAD>("FullAD", f => { f.InterstitalADMOB = "interstitial"; f.PersentAds = 30; });
 				Add<DataUpdata_Script>("DataUpdata_Script", d => { d.NextScene = "3_Lobby"; d.Time_Next = 1; });
 				break;
 			case "7_Game":
