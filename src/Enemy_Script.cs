@@ -25,6 +25,9 @@ public class Enemy_Script : MonoBehaviour {
 
 	void Awake () {
 		GIVELV (1);
+	}
+
+	void OnEnable () {
 		Alive.Add (this);
 	}
 
@@ -46,6 +49,11 @@ public class Enemy_Script : MonoBehaviour {
 
 	void GIVEOB_MAIN (GameObject ob_) {
 		MainOb = ob_;
+	}
+
+	// Leaves the list when it dies, is hidden or its scene is unloaded.
+	void OnDisable () {
+		Alive.Remove (this);
 	}
 
 	public bool IsAlive () {
@@ -91,7 +99,6 @@ public class Enemy_Script : MonoBehaviour {
 	void Death () {
 		// The flag makes the rewards and KillMon happen only once.
 		dead = true;
-		Alive.Remove (this);
 		if (MapOb == null) {
 			MapOb = InGame_MapManager.instance.gameObject;
 		}
