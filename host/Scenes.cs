@@ -178,9 +178,8 @@ namespace Host
 				m.LevelDesign_BossRaid = Stages(31, enemy);
 			});
 			Add<Map_Manager>("Map_Manager", m => m.MaxStageNumber = 150);
-			Add<bTouch>("BTN_ATTACK", b => b.buttonkey = "attack", typeof(bTouch_Attack));
-			Find("BTN_ATTACK").GetComponent<bTouch_Attack>().buttonkey = "attack";
-			Find("BTN_ATTACK").GetComponent<bTouch_Attack>().PlayerOb = player;
+			Add<bTouch_Attack>("BTN_ATTACK", a => { a.buttonkey = "attack"; a.PlayerOb = player; }, typeof(bTouch))
+				.GetComponent<bTouch>().buttonkey = "attack";
 		}
 
 		/// <summary>Stage n: enemies of level n in three waves of 1, 2 and 3 (boss raid: the same).</summary>

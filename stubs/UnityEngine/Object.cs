@@ -43,16 +43,15 @@ namespace UnityEngine
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			var map = new Dictionary<Object, Object> { { source, clone }, { source.transform, clone.transform } };
-			var copies = new List<Component>();
+			var copies = new List<(Component from, Component copy)>();
 			foreach (Component c in source.components) {
 				if (c is Transform) continue;
 				var copy = (Component)Activator.CreateInstance(c.GetType());
 				copy.gameObject = clone;
 				map[c] = copy;
-				copies.Add(copy);
+				copies.Add((c, copy));
 			}
-			foreach (Component copy in copies) {
-				Component from = (Component)FindKey(map, copy);
+			foreach ((Component from, Component copy) in copies) {
 				for (Type t = copy.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						f.SetValue(copy, CopyValue(f.GetValue(from), map));
@@ -60,14 +59,8 @@ namespace UnityEngine
 				clone.components.Add(copy);
 			}
 			clone.SetActiveQuiet(source.activeSelf);
-			foreach (Component copy in copies) PlayerLoop.Awaken(copy);
+			foreach ((Component _, Component copy) in copies) PlayerLoop.Awaken(copy);
 			return original is GameObject ? clone : map[original];
-		}
-
-		static Object FindKey(Dictionary<Object, Object> map, Object value)
-		{
-			foreach (var pair in map) if (ReferenceEquals(pair.Value, value)) return pair.Key;
-			return null;
 		}
 
 		static object CopyValue(object value, Dictionary<Object, Object> map)
