@@ -33,34 +33,52 @@ namespace UnityEngine
 			return Instantiate(original, source.transform.position, source.transform.rotation);
 		}
 
-		/// <summary>Clones the object with copies of its components; references to the original's own
-		/// object and components point at the clone's.</summary>
+		/// <summary>Clones the object and its children with copies of their components; references to the
+		/// original tree's objects and components point at the clone's.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
-			var clone = new GameObject(source.name + "(Clone)", false);
-			clone.tag = source.tag;
+			var map = new Dictionary<Object, Object>();
+			var copies = new List<(Component from, Component copy)>();
+			var trees = new List<(GameObject from, GameObject copy)>();
+			GameObject clone = CloneTree(source, null, map, copies, trees);
+			clone.name = source.name + "(Clone)";
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
-			var map = new Dictionary<Object, Object> { { source, clone }, { source.transform, clone.transform } };
-			var copies = new List<(Component from, Component copy)>();
-			foreach (Component c in source.components) {
-				if (c is Transform) continue;
-				var copy = (Component)Activator.CreateInstance(c.GetType());
-				copy.gameObject = clone;
-				map[c] = copy;
-				copies.Add((c, copy));
-			}
 			foreach ((Component from, Component copy) in copies) {
 				for (Type t = copy.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 						f.SetValue(copy, CopyValue(f.GetValue(from), map));
 				if (copy is Behaviour b) b.enabled = ((Behaviour)from).enabled;
-				clone.components.Add(copy);
 			}
-			clone.SetActiveQuiet(source.activeSelf);
+			foreach ((GameObject from, GameObject copy) in trees) copy.SetActiveQuiet(from.activeSelf);
 			foreach ((Component _, Component copy) in copies) PlayerLoop.Awaken(copy);
 			return original is GameObject ? clone : map[original];
+		}
+
+		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map,
+			List<(Component, Component)> copies, List<(GameObject, GameObject)> trees)
+		{
+			var clone = new GameObject(source.name, false);
+			clone.tag = source.tag;
+			clone.transform.parent = parent;
+			clone.transform.position = source.transform.position;
+			clone.transform.localPosition = source.transform.localPosition;
+			clone.transform.rotation = source.transform.rotation;
+			map[source] = clone;
+			map[source.transform] = clone.transform;
+			trees.Add((source, clone));
+			foreach (Component c in source.components) {
+				if (c is Transform) continue;
+				var copy = (Component)Activator.CreateInstance(c.GetType());
+				copy.gameObject = clone;
+				clone.components.Add(copy);
+				map[c] = copy;
+				copies.Add((c, copy));
+			}
+			foreach (GameObject child in PlayerLoop.objects.ToArray())
+				if (ReferenceEquals(child.transform.parent, source.transform)) CloneTree(child, clone.transform, map, copies, trees);
+			return clone;
 		}
 
 		static object CopyValue(object value, Dictionary<Object, Object> map)
