@@ -9,7 +9,7 @@ namespace Host
 {
 	/// <summary>
 	/// Starts the game at the boot scene and takes commands, one a line:
-	/// send CLASS METHOD [ARG], run SECONDS, key KEYCODE, gui TEXT, show, data, load SCENE, quit.
+	/// send CLASS|NAME METHOD [ARG], run SECONDS, key KEYCODE, gui TEXT, pause, show, data, load SCENE, quit.
 	/// </summary>
 	public static class Program
 	{
@@ -21,8 +21,11 @@ namespace Host
 			Console.WriteLine("scene " + Application.loadedLevelName);
 			string line;
 			while (!Application.quitRequested && (line = Console.ReadLine()) != null) {
-				string output = Execute(line);
-				if (output != "") Console.WriteLine(output);
+				// As Unity's console does, a script's exception is logged and the game goes on.
+				try {
+					string output = Execute(line);
+					if (output != "") Console.WriteLine(output);
+				} catch (Exception e) { Debug.LogError(e.GetType().Name + ": " + e.Message); }
 			}
 			PlayerPrefs.Save();
 			return 0;
@@ -46,6 +49,7 @@ namespace Host
 				GameObject target = FindScript(words[1]);
 				if (target == null) return "no object holds " + words[1];
 				string[] rest = words[2].Split(' ', 2);
+				if (rest[0] == "BuySuccess") return "refused: products are bought only through the store";
 				if (rest.Length > 1) target.SendMessage(rest[0], Argument(rest[1]));
 				else target.SendMessage(rest[0]);
 				PlayerLoop.Frame();
@@ -60,6 +64,11 @@ namespace Host
 			case "gui":
 				PlayerLoop.ClickGui(line.Trim().Substring(4));
 				PlayerLoop.Frame();
+				return "";
+			case "pause":
+				PlayerLoop.Pause(true);
+				PlayerLoop.Frame();
+				PlayerLoop.Pause(false);
 				return "";
 			case "show":
 				return Show();
@@ -83,15 +92,18 @@ namespace Host
 			return text;
 		}
 
+		/// <summary>The first active object that holds the script className, else the one named so.</summary>
 		static GameObject FindScript(string className)
 		{
 			foreach (GameObject go in PlayerLoop.Objects)
 				foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 					if (mb.GetType().Name == className && go.activeInHierarchy) return go;
+			foreach (GameObject go in PlayerLoop.Objects)
+				if (go.name == className && go.activeInHierarchy) return go;
 			return null;
 		}
 
-		/// <summary>The scene's name and the text of each active label.</summary>
+		/// <summary>The scene's name, the text of each active label, then each active sprite's name.</summary>
 		static string Show()
 		{
 			var text = new StringBuilder("scene " + Application.loadedLevelName);
@@ -99,6 +111,11 @@ namespace Host
 				UILabel label = go.GetComponent<UILabel>();
 				if (label != null && go.activeInHierarchy && !string.IsNullOrEmpty(label.text))
 					text.Append('\n').Append(go.name).Append(": ").Append(label.text);
+			}
+			foreach (GameObject go in PlayerLoop.Objects) {
+				UISprite sprite = go.GetComponent<UISprite>();
+				if (sprite != null && go.activeInHierarchy && !string.IsNullOrEmpty(sprite.spriteName))
+					text.Append('\n').Append(go.name).Append(": ").Append(sprite.spriteName);
 			}
 			return text.ToString();
 		}

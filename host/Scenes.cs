@@ -39,7 +39,15 @@ namespace Host
 					s.A_LEADER = Ids("LEADERBOARD_ID_", 8);
 					s.A_ACHIEVE = Ids("ACHIEVEMENT_ID_", 14);
 				}));
-				Add<EffectManager>("EffectManager", null, typeof(AudioSource));
+				Add<EffectManager>("EffectManager", e => {
+					for (int i = 0; i < e.UI_Message.Length; i++)
+						e.Label_Message[i] = Label(e.UI_Message[i] = Popup(e, "UI_Message" + i), "Label_Message" + i);
+					e.Label_Gem = Label(e.UI_Gem = Popup(e, "UI_Gem"), "Label_Gem");
+					e.Label_LVUP = Label(e.UI_LVUP = Popup(e, "UI_LVUP"), "Label_LVUP");
+					for (int i = 0; i < e.Label_LVUP_Unlock.Length; i++) e.Label_LVUP_Unlock[i] = Label(e.UI_LVUP, "Label_LVUP_Unlock" + i);
+					for (int i = 0; i < e.UI_Tuto.Length; i++) e.UI_Tuto[i] = Popup(e, "UI_Tuto" + i);
+					for (int i = 0; i < e.UI_Notenough.Length; i++) e.UI_Notenough[i] = Popup(e, "UI_Notenough" + i);
+				}, typeof(AudioSource));
 				Add<BGM_MANAGER>("BGM_MANAGER", null, typeof(AudioSource));
 				Add<FullAD_InGame_PFB>("FullAD_InGame_PFB", f => { f.BannerAdmob = "banner"; f.InterstitalADMOB = "interstitial"; f.PersentAds = 30; });
 				Add<UnityAds_Cymelix_game>("UnityAds_Cymelix_game", u => u.GameId = "game");
@@ -112,7 +120,11 @@ namespace Host
 				Back();
 				break;
 			case "15_Select":
-				Add<Map_Manager>("Map_Manager", m => m.MaxStageNumber = 150);
+				Add<Map_Manager>("Map_Manager", m => {
+					m.MaxStageNumber = 150;
+					m.MapData_Manager = new Map_Manager.MapData[ArraySize];
+					for (int i = 0; i < ArraySize; i++) m.MapData_Manager[i] = new Map_Manager.MapData { MAPNAME = "MAP " + (i + 1) };
+				});
 				Add<SelectMap_New>("SelectMap_New", s => {
 					s.Sprite_Dif = Array<UISprite>("Sprite_Dif", 5); s.Lock_Btn_Dif = Array<GameObject>("Lock_Btn_Dif", 5);
 					s.Lock_Collider_Dif = Array<Collider>("Lock_Collider_Dif", 5); s.UI_W_MAP = Array<GameObject>("UI_W_MAP", 3);
@@ -151,7 +163,7 @@ namespace Host
 		static void BuildGame()
 		{
 			Add<IngameEffectManager>("IngameEffectManager", e => {
-				e.DAMAGETEXT_EF = new[] { Prefab("DamageText", typeof(DamageText_Script), typeof(Img_Text)) };
+				e.DAMAGETEXT_EF = new[] { Prefab("DamageText", typeof(DamageText_Script), typeof(Img_Text), typeof(Billboard)) };
 			}, typeof(AudioSource));
 			Add<InGame_ItemManager>("InGame_ItemManager");
 			Add<ResourseManager>("ResourseManager");
@@ -219,6 +231,22 @@ namespace Host
 		{
 			foreach (GameObject go in PlayerLoop.Objects) if (go.name == name) return go;
 			return null;
+		}
+
+		/// <summary>A popup of owner's, hidden until the game opens it.</summary>
+		static GameObject Popup(Component owner, string name)
+		{
+			var go = new GameObject(name);
+			go.transform.parent = owner.transform;
+			go.SetActive(false);
+			return go;
+		}
+
+		static UILabel Label(GameObject parent, string name)
+		{
+			var go = new GameObject(name);
+			go.transform.parent = parent.transform;
+			return go.AddComponent<UILabel>();
 		}
 
 		static void Keep(Component c) { Object.DontDestroyOnLoad(c.gameObject); }

@@ -158,6 +158,9 @@ namespace Game.Tests
 			Assert.Equal(0, G.GameState);
 			Assert.Equal(1f, Time.timeScale);
 			Assert.False(AdMobAndroid.bannerShown);
+			Do("pause");
+			Assert.True(G.GameState == 1 && G.UI_PAUSE.activeSelf);
+			Do("key Escape");
 
 			Do("send GameScript Button_Autoplay");
 			Assert.Equal(1, Script<Player_Script>().ALPHAGO);

@@ -17,13 +17,14 @@ namespace Game.Tests
 		public void Lobby_LevelUpTutorial_Locks_RedIcons_Stats_Notice_TopBar_AndEscapePanel()
 		{
 			Boot();
-			foreach (GameObject t in Fx.UI_Tuto) t.SetActive(false);
+			Assert.True(!Fx.UI_LVUP.activeSelf && Fx.UI_Tuto.All(t => !t.activeSelf));
 			Data.playerLevel = 1; Data.playerExp = 1000; Data.gem = 1234; Data.ITEM_BOX[1] = 1;
 			PlayerPrefs.SetString("NOTICE1", "Sale today");
 			Load("3_Lobby");
 			Assert.Equal((2, 0.0), (Data.playerLevel, Data.playerExp));
 			Assert.Equal(("LV.2", "(Flames of Fire)"), (Fx.Label_LVUP.text, Fx.Label_LVUP_Unlock[2].text));
 			Assert.Equal(new[] { 2 }, Enumerable.Range(0, 8).Where(i => Fx.UI_Tuto[i].activeSelf));
+			Assert.True(Fx.UI_LVUP.activeSelf);
 			var ui = Script<Lobby_UI_Script>();
 			Assert.True(!ui.BTN_BOT_LOCKIMG_CRAFT.activeSelf && ui.BTN_BOT_COLLIDER_CRAFT.enabled);
 			Assert.True(ui.BTN_BOT_LOCKIMG_SKILL.activeSelf && !ui.BTN_BOT_COLLIDER_MINE.enabled);
@@ -168,7 +169,7 @@ namespace Game.Tests
 			try { Do("gui ITEM NAME"); Do("gui result"); Do("gui Language"); } finally { Console.SetOut(console); }
 			Assert.Contains(DataTableManager.Instance.refWeapon[19].ITEM_NAME + "\n", log.ToString());
 			Assert.Contains(DataTableManager.Instance.refLanguage[19].EN + "\n", log.ToString());
-			Assert.Contains("dam = ", log.ToString());
+			Assert.Contains("dam = 28\n", log.ToString());
 
 			foreach (string scene in new[] { "18_Debug", "5_Weapon", "10_Mine" }) {
 				Load(scene);

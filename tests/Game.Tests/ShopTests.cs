@@ -12,7 +12,7 @@ namespace Game.Tests
 		static GameObject Ob(string name) { return PlayerLoop.Objects.First(go => go.name == name); }
 		static bool On(string name) { return Ob(name).activeInHierarchy; }
 		static string Message(int type) { return Ob("Label_Message" + type).GetComponent<UILabel>().text; }
-		void Click(string name) { Ob(name).SendMessage("OnClick"); Do("run 0.05"); }
+		void Click(string name) { Do("send " + name + " OnClick"); Do("run 0.05"); }
 
 		[Fact]
 		public void GoldDraw_SavesWeapon_ShowsPopupUntilClosed_ThenRefusesWithoutGoldOrRoom()
@@ -23,7 +23,9 @@ namespace Game.Tests
 			Assert.Equal(0, Data.gold);
 			int w = Data.WeaponHave[1];
 			Assert.True(w > 0 && Data.Book_Weapon[w]);
-			Assert.Equal("no." + w, Script<Weapon_Draw_Item>().Label_No.text);
+			string show = Do("show");
+			Assert.Contains("Label_No: no." + w, show);
+			Assert.Contains("Sprite_Star0: star_full", show);
 			Do("run 0.05");
 			Assert.False(On("SHOPUI"));
 			Do("send Weapon_Draw_Item Desthis_1x");
@@ -53,7 +55,7 @@ namespace Game.Tests
 			Assert.Equal(0, Data.gem);
 			Assert.All(Data.WeaponHave.Skip(2).Take(10), w => Assert.True(w > 1));
 			Assert.Equal(0, Data.WeaponHave[12]);
-			Assert.NotNull(Script<Weapon_Draw_10x>());
+			Assert.Equal(10, Do("show").Split('\n').Count(l => l.StartsWith("Label_No: no.")));
 			Do("send Weapon_Draw_10x Desthis_10x");
 			Assert.Equal(0, Script<Weapon_Draw>().State_WeaponDraw);
 			Do("send Weapon_Draw todraw_p");
@@ -120,6 +122,7 @@ namespace Game.Tests
 			Assert.Equal(50, Data.gold);
 			Assert.Equal(1, Data.UpgradeLv[0]);
 			Assert.Equal(55f, MineManager.Instance.GetInterval);
+			Assert.False(On("UI_Notenough0"));
 			Do("send Mine_Shop upgrade_speed");
 			Assert.Equal(1, Data.UpgradeLv[0]);
 			Assert.True(On("UI_Notenough0"));
@@ -151,6 +154,8 @@ namespace Game.Tests
 			Load("4_Shop");
 			Do("send Coupon_Test tocou");
 			Assert.Equal("FAIL : coupon service is not available here", Message(8));
+			Assert.StartsWith("refused", Do("send Shop_Script BuySuccess 4"));
+			Assert.Equal(0, Data.INAPP[4]);
 			IgaworksUnityPluginAOS.OnSendCouponSucceed("ok", 1, "2X", 550);
 			Assert.Equal(1, Data.INAPP[4]);
 			double gem = Data.gem;
