@@ -165,7 +165,7 @@ namespace Host
 			Add<IngameEffectManager>("IngameEffectManager", e => {
 				e.DAMAGETEXT_EF = new[] { Prefab("DamageText", typeof(DamageText_Script), typeof(Img_Text), typeof(Billboard)) };
 			}, typeof(AudioSource));
-			Add<InGame_ItemManager>("InGame_ItemManager");
+			Add<InGame_ItemManager>("InGame_ItemManager", i => i.Skill_Ult = Prefab("Skill_Ult", typeof(Skill_Ult_Script)));
 			Add<ResourseManager>("ResourseManager");
 			Add<InGameBgm>("InGameBgm", null, typeof(AudioSource));
 			var player = Add<Player_Script>("Player").gameObject;
@@ -182,8 +182,9 @@ namespace Host
 				g.Float_Skill = new float[4]; g.Float_Skill_Stream = new float[4];
 				g.Label_Coldtime = Array<UILabel>("Label_Coldtime", 6);
 			});
-			GameObject enemy = Prefab("Enemy", typeof(Enemy_Script));
+			GameObject enemy = Prefab("Enemy");
 			enemy.tag = "Enemy";
+			enemy.AddComponent<Enemy_Script>().Death_Ef = Prefab("Enemy_Death", typeof(Enemy_Death_Ef));
 			Add<InGame_MapManager>("InGame_MapManager", m => {
 				m.Main_Sc_Ob = Find("GameScript");
 				m.LevelDesign = Stages(151, enemy);

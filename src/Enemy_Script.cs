@@ -15,6 +15,8 @@ public class Enemy_Script : MonoBehaviour {
 	public int MAX_HP;
 	public int ATTACK;
 	public int GOLD;
+	// The body it leaves where it falls (a prefab with Enemy_Death_Ef).
+	public GameObject Death_Ef;
 
 	GameObject MapOb;
 	GameObject MainOb;
@@ -110,6 +112,7 @@ public class Enemy_Script : MonoBehaviour {
 		MapOb.SendMessage ("GETEXP", exp_, SendMessageOptions.DontRequireReceiver);
 		InGame_MapManager.instance.Death_Enemy_Pos_Set (transform.position);
 		InGame_MapManager.instance.KillMon ();
+		Instantiate (Death_Ef, transform.position, transform.rotation);
 		Destroy (gameObject);
 	}
 }

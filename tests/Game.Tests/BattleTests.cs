@@ -189,10 +189,13 @@ namespace Game.Tests
 			Do("run 61");
 			Assert.Equal(60f, G.Ult_Stream);
 			Assert.Contains("Label_Ult: 60 / 60", Do("show"));
+			Enemy_Script e = Script<Enemy_Script>();
 			Do("send Game_Script toult");
 			Assert.Equal(0f, G.Ult_Stream, 1);
+			Assert.Equal(e.MAX_HP, e.HP);
 			Do("run 1.1");
-			Assert.Contains(PlayerLoop.Objects, g => g.name == "Skill_Ult(Clone)");
+			Assert.Equal(e.MAX_HP - 3 * GameScript.DAMAGE, e.HP);
+			Assert.DoesNotContain(PlayerLoop.Objects, g => g.name == "Skill_Ult(Clone)");
 			Do("send Game_Script toult");
 			Assert.True(G.Ult_Stream < 2f);
 		}

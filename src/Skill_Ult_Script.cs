@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// On the ultimate's prefab (InGame_ItemManager.Skill_Ult): when it appears it hits every living
+/// enemy once, then goes.
+/// </summary>
+public class Skill_Ult_Script : MonoBehaviour {
+	// The ultimate hits for three times the hero's damage; the code gives no figure.
+	const int Ult_Times = 3;
+
+	void Start () {
+		int dam = GameScript.DAMAGE * Ult_Times;
+		// A copy, because a kill removes the enemy from the list.
+		foreach (Enemy_Script e in new List<Enemy_Script> (Enemy_Script.Alive)) {
+			if (e != null && e.IsAlive ()) {
+				e.Hitted (dam);
+			}
+		}
+		Destroy (gameObject);
+	}
+}
