@@ -12,6 +12,10 @@ public class Shop_Script : MonoBehaviour {
 	public GameObject BTN_VIDEO;
 	public GameObject BTN_VIDEO_END;
 
+	// The free video gives 10 gems and comes back after 600 seconds, as the weapon video does; the
+	// code gives no figure for the gems.
+	const int Video_Gem = 10;
+
 	void Awake () {
 		instance = this;
 	}
@@ -36,6 +40,29 @@ public class Shop_Script : MonoBehaviour {
 			BTN_VIDEO.SetActive (false);
 			BTN_VIDEO_END.SetActive (true);
 		}
+	}
+
+	/// <summary>
+	/// BTN_VIDEO: a rewarded video; INAPP[4] set to nonzero skips it and pays at once.
+	/// </summary>
+	void ViewViedeo_gem () {
+		if (Singleton<DataManager>.Instance.gameData.INAPP [4] == 0) {
+			UnityAds_Cymelix_game.instance.ViewViedeo_Shop ();
+		} else {
+			view_end_gem ();
+		}
+	}
+
+	public void view_end_gem () {
+		Singleton<DataManager>.Instance.gameData.gem += Video_Gem;
+		EffectManager.instance.AudioPlay (1);
+		EffectManager.instance.SystemMessage_Gem ("+" + Video_Gem);
+
+		DataStream_PFB.instance.Stream_Time [3] = 600;
+		DataStream_PFB.instance.Stream_On [3] = false;
+		DataStream_PFB.instance.Save_Data_Time_With_Save ();
+
+		SetUI_Video ();
 	}
 
 	/// <summary>

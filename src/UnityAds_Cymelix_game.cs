@@ -36,6 +36,10 @@ public class UnityAds_Cymelix_game : MonoBehaviour {
 		ShowVideo (Placement_Reward, ViewEnd_Mine);
 	}
 
+	public void ViewViedeo_Shop () {
+		ShowVideo (Placement_Reward, ViewEnd_Shop);
+	}
+
 	void ShowVideo (string placement_, System.Action<ShowResult> result_) {
 		if (Advertisement.IsReady ()) {
 			ShowOptions options = new ShowOptions ();
@@ -59,6 +63,12 @@ public class UnityAds_Cymelix_game : MonoBehaviour {
 	void ViewEnd_Mine (ShowResult result) {
 		if (result == ShowResult.Finished) {
 			Mine_Script.instance.toget_video_end ();
+		}
+	}
+
+	void ViewEnd_Shop (ShowResult result) {
+		if (result == ShowResult.Finished) {
+			Shop_Script.instance.view_end_gem ();
 		}
 	}
 }
