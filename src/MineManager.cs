@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Kept across scenes: while mining, one gem is gathered every GetInterval seconds up to
-/// MaxGetGem; the count is kept in PlayerPrefs "MineGem".
+/// MaxGetGem; the count is kept in PlayerPrefs "MineGem", whether it runs in "MineActive".
 /// </summary>
 public class MineManager : Singleton<MineManager> {
 	public bool Mine_Active;
@@ -11,18 +11,18 @@ public class MineManager : Singleton<MineManager> {
 	public int GetGem;
 	public int MaxGetGem;
 
-	// Top upgrade level counted here (the host matches DataBaseScript.Mine_UpgradeMaxLv); up to
-	// 10 keeps the interval at 10 seconds or more and the storage under 100.
-	public int MaxLv = 10;
 	// Seconds a tap on the rock adds to the running count.
 	public float TouchSecond = 1f;
 
 	int SavedGem;
+	bool SavedActive;
 
 	void Awake () {
 		Instance = this;
 		GetGem = PlayerPrefs.GetInt ("MineGem");
 		SavedGem = GetGem;
+		Mine_Active = PlayerPrefs.GetInt ("MineActive") == 1;
+		SavedActive = Mine_Active;
 		SetMine ();
 	}
 
@@ -34,6 +34,10 @@ public class MineManager : Singleton<MineManager> {
 		if (GetGem != SavedGem) {
 			PlayerPrefs.SetInt ("MineGem", GetGem);
 			SavedGem = GetGem;
+		}
+		if (Mine_Active != SavedActive) {
+			PlayerPrefs.SetInt ("MineActive", Mine_Active ? 1 : 0);
+			SavedActive = Mine_Active;
 		}
 	}
 
@@ -58,11 +62,13 @@ public class MineManager : Singleton<MineManager> {
 	public void SetMine () {
 		int speedlv_ = Singleton<DataManager>.Instance.gameData.UpgradeLv [0];
 		int maxlv_ = Singleton<DataManager>.Instance.gameData.UpgradeLv [1];
-		if (speedlv_ > MaxLv) {
-			speedlv_ = MaxLv;
+		// Mine_UpgradeMaxLv up to 10 keeps the interval at 10 seconds or more.
+		int toplv_ = DataBaseScript.instance.Mine_UpgradeMaxLv;
+		if (speedlv_ > toplv_) {
+			speedlv_ = toplv_;
 		}
-		if (maxlv_ > MaxLv) {
-			maxlv_ = MaxLv;
+		if (maxlv_ > toplv_) {
+			maxlv_ = toplv_;
 		}
 		GetInterval = 60 - 5 * speedlv_;
 		MaxGetGem = 10 + 5 * maxlv_;

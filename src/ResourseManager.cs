@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The battle's effect prefabs (EF_CHARGE[0]: the potion charge).
+/// The battle's effect prefabs (EF_CHARGE[0]: the ultimate's charge).
 /// </summary>
 public class ResourseManager : MonoBehaviour {
 	public static ResourseManager instance;

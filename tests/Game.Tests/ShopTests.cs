@@ -114,6 +114,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void Mine_KeepsRunningAfterRestart()
+		{
+			Boot();
+			Load("10_Mine");
+			Do("send Mine_Script tostart");
+			Do("run 60");
+			PlayerPrefs.Save();
+			Boot();
+			Load("10_Mine");
+			Assert.True(MineManager.Instance.Mine_Active);
+			Assert.Equal("1", Script<Mine_Script>().LABEL_GETGEM.text);
+		}
+
+		[Fact]
 		public void MineShop_SpeedUpgrade_SpendsGold_ShortensInterval_OrShowsNotEnough()
 		{
 			BootWith(d => d.gold = 150);
@@ -145,6 +159,21 @@ namespace Game.Tests
 			Click("Button_ToShop_EVENTPACK");
 			Assert.True(On("UI_Tab6"));
 			Assert.False(On("UI_Tab4"));
+		}
+
+		[Fact]
+		public void ShopVideo_GrantsGems_ThenWaits_LobbyIconOffUntilReady()
+		{
+			BootWith(d => d.playerLevel = 1);
+			Assert.True(Script<Lobby_UI_Script>().RedIcon_Shop.activeSelf);
+			Load("4_Shop");
+			double gem = Data.gem;
+			Do("send Shop_Script ViewViedeo_gem");
+			Assert.Equal((1, gem + 10), (Advertisement.shown, Data.gem));
+			Assert.True(On("BTN_VIDEO_END") && !On("BTN_VIDEO"));
+			Assert.Equal(600f, Data.Stream_Time[3], 0);
+			Load("3_Lobby");
+			Assert.False(Script<Lobby_UI_Script>().RedIcon_Shop.activeSelf);
 		}
 
 		[Fact]
