@@ -62,6 +62,16 @@ public class Enemy_Script : MonoBehaviour {
 		return !dead && HP > 0;
 	}
 
+	/// <summary>Hits every living enemy once (the skills and the ultimate).</summary>
+	public static void HitAll (int damage_) {
+		// A copy, because a kill removes the enemy from the list.
+		foreach (Enemy_Script e in new List<Enemy_Script> (Alive)) {
+			if (e != null && e.IsAlive ()) {
+				e.Hitted (damage_);
+			}
+		}
+	}
+
 	void Update () {
 		if (dead || GameScript.instance == null || GameScript.instance.GameState != 0) {
 			return;

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -124,12 +123,7 @@ public class Player_Script : MonoBehaviour {
 			return;
 		}
 		int dam = DAMAGE + (int)SKILL_DAM [n];
-		// A copy, because a kill removes the enemy from the list.
-		foreach (Enemy_Script e in new List<Enemy_Script> (Enemy_Script.Alive)) {
-			if (e != null && e.IsAlive ()) {
-				e.Hitted (dam);
-			}
-		}
+		Enemy_Script.HitAll (dam);
 	}
 
 	public void PotionEat (int heal_) {

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -11,12 +10,7 @@ public class Skill_Ult_Script : MonoBehaviour {
 
 	void Start () {
 		int dam = GameScript.DAMAGE * Ult_Times;
-		// A copy, because a kill removes the enemy from the list.
-		foreach (Enemy_Script e in new List<Enemy_Script> (Enemy_Script.Alive)) {
-			if (e != null && e.IsAlive ()) {
-				e.Hitted (dam);
-			}
-		}
+		Enemy_Script.HitAll (dam);
 		Destroy (gameObject);
 	}
 }
