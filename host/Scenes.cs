@@ -237,18 +237,12 @@ namespace Host
 		/// <summary>A popup of owner's, hidden until the game opens it.</summary>
 		static GameObject Popup(Component owner, string name)
 		{
-			var go = new GameObject(name);
-			go.transform.parent = owner.transform;
+			var go = (GameObject)Placeholder(typeof(GameObject), name, owner.gameObject, 1);
 			go.SetActive(false);
 			return go;
 		}
 
-		static UILabel Label(GameObject parent, string name)
-		{
-			var go = new GameObject(name);
-			go.transform.parent = parent.transform;
-			return go.AddComponent<UILabel>();
-		}
+		static UILabel Label(GameObject parent, string name) { return (UILabel)Placeholder(typeof(UILabel), name, parent, 1); }
 
 		static void Keep(Component c) { Object.DontDestroyOnLoad(c.gameObject); }
 

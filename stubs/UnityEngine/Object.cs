@@ -40,8 +40,7 @@ namespace UnityEngine
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
 			var copies = new List<(Component from, Component copy)>();
-			var trees = new List<(GameObject from, GameObject copy)>();
-			GameObject clone = CloneTree(source, null, map, copies, trees);
+			GameObject clone = CloneTree(source, null, map, copies);
 			clone.name = source.name + "(Clone)";
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
@@ -51,13 +50,11 @@ namespace UnityEngine
 						f.SetValue(copy, CopyValue(f.GetValue(from), map));
 				if (copy is Behaviour b) b.enabled = ((Behaviour)from).enabled;
 			}
-			foreach ((GameObject from, GameObject copy) in trees) copy.SetActiveQuiet(from.activeSelf);
 			foreach ((Component _, Component copy) in copies) PlayerLoop.Awaken(copy);
 			return original is GameObject ? clone : map[original];
 		}
 
-		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map,
-			List<(Component, Component)> copies, List<(GameObject, GameObject)> trees)
+		static GameObject CloneTree(GameObject source, Transform parent, Dictionary<Object, Object> map, List<(Component, Component)> copies)
 		{
 			var clone = new GameObject(source.name, false);
 			clone.tag = source.tag;
@@ -67,7 +64,7 @@ namespace UnityEngine
 			clone.transform.rotation = source.transform.rotation;
 			map[source] = clone;
 			map[source.transform] = clone.transform;
-			trees.Add((source, clone));
+			clone.SetActiveQuiet(source.activeSelf);
 			foreach (Component c in source.components) {
 				if (c is Transform) continue;
 				var copy = (Component)Activator.CreateInstance(c.GetType());
@@ -77,7 +74,7 @@ namespace UnityEngine
 				copies.Add((c, copy));
 			}
 			foreach (GameObject child in PlayerLoop.objects.ToArray())
-				if (ReferenceEquals(child.transform.parent, source.transform)) CloneTree(child, clone.transform, map, copies, trees);
+				if (ReferenceEquals(child.transform.parent, source.transform)) CloneTree(child, clone.transform, map, copies);
 			return clone;
 		}
 
