@@ -42,6 +42,13 @@ public class Book_ScriptBox : MonoBehaviour {
     /// </summary>
     void CheckOnce() {
         
+        if (Singleton<DataManager>.Instance.gameData.Book_Weapon == null) {
+            Singleton<DataManager>.Instance.gameData.Book_Weapon = new bool[200];
+            Singleton<DataManager>.Instance.gameData.Book_Artipact = new bool[200];
+            Singleton<DataManager>.Instance.SaveData();
+        } else {
+            
+        }
         if (!Singleton<DataManager>.Instance.gameData.Book_Weapon[0]) {
             Singleton<DataManager>.Instance.gameData.Book_Weapon[0] = true;
             Singleton<DataManager>.Instance.gameData.Book_Weapon[1] = true;
@@ -50,13 +57,6 @@ public class Book_ScriptBox : MonoBehaviour {
                 int indexnum = Singleton<DataManager>.Instance.gameData.WeaponHave[i];
                 Singleton<DataManager>.Instance.gameData.Book_Weapon[indexnum] = true;
             }
-            Singleton<DataManager>.Instance.SaveData();
-        } else {
-            
-        }
-        if (Singleton<DataManager>.Instance.gameData.Book_Weapon == null) {
-            Singleton<DataManager>.Instance.gameData.Book_Weapon = new bool[200];
-            Singleton<DataManager>.Instance.gameData.Book_Artipact = new bool[200];
             Singleton<DataManager>.Instance.SaveData();
         } else {
             

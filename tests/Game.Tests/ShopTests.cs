@@ -222,6 +222,12 @@ namespace Game.Tests
 			Assert.Contains("Label_Damage: " + (int)DataBaseScript.instance.DataGet_Weapon(16, 0)[0], show);
 			GameObject[] models = Script<Book_3DWeapon>().Weapons;
 			Assert.Equal(new[] { 16 }, Enumerable.Range(0, models.Length).Where(i => models[i].activeSelf));
+
+			// A save whose catalogue arrays are missing gets new ones before the first-run marks.
+			BootWith(d => { d.Book_Weapon = null; d.Book_Artipact = null; });
+			Load("16_Book");
+			Assert.True(Data.Book_Weapon[0] && Data.Book_Weapon[1] && Data.Book_Artipact != null);
+			Assert.Equal("1/3", Ob("Label_Index").GetComponent<UILabel>().text);
 		}
 
 		[Fact]
