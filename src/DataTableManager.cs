@@ -178,8 +178,8 @@ public class DataTableManager : MonoBehaviour
 
 	/// <summary>
 	/// Columns are read by position and a row needs at least 14 fields. Rarity, SP num, SP value
-	/// and type go through Convert.ToByte, so they must be 0–255. Attack speed is parsed with the
-	/// device's current culture.
+	/// and type go through Convert.ToByte, so they must be 0–255. Attack speed is parsed in the
+	/// invariant culture, with a dot for the decimal point on every device.
 	/// </summary>
 	void AddDictionaryRefWeapon (string[] str) 
 	{
@@ -191,7 +191,7 @@ public class DataTableManager : MonoBehaviour
 							ITEM_NAME_INT 		= Convert.ToInt32(str[2]),
 							ITEM_RARITY 		= Convert.ToByte(str[3]),
 							ITEM_DAMAGE 		= Convert.ToInt32(str[4]),
-							ITEM_ATSPEED 		= Convert.ToSingle(str[5]),
+							ITEM_ATSPEED 		= Convert.ToSingle(str[5], System.Globalization.CultureInfo.InvariantCulture),
 							ITEM_DPS 			= Convert.ToInt32(str[6]),
 							ITEM_SP_NUM 		= Convert.ToByte(str[7]),
 							ITEM_SP_VALUE 		= Convert.ToByte(str[8]),

@@ -9,15 +9,14 @@ public class MADUtils
     public static void CSVLoad(TextAsset csvFile, AddDictionary addDictionary)
     {
         
-        // Splitting on '\n' alone leaves '\r' on the last field of CRLF files. A trailing newline
-        // gives an empty last line whose id throws FormatException.
-        string[] data=  csvFile.text.Split('\n');
+        // Trailing newlines are dropped and each line's '\r' is trimmed, so CRLF files read the same.
+        string[] data=  csvFile.text.TrimEnd('\r', '\n').Split('\n');
         
         string[] aData = null;
 
         for (int i = 1; i < data.Length; i++)
         {
-            aData = data[i].Split(',');
+            aData = data[i].TrimEnd('\r').Split(',');
             addDictionary(aData);
         }
     }

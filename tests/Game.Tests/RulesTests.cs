@@ -61,7 +61,7 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void Lookups_CostumeAndEquippedSkillRows_AndCsvWithTrailingNewlineThrows()
+		public void Lookups_CostumeAndEquippedSkillRows_AndCrlfCsvUnderACommaDecimalCulture()
 		{
 			Boot();
 			// Index n reads row n+1: skin 1, shield/helmet 1 (HP 5+5, DEF 2+1, magic 0+1), wing 1.
@@ -72,12 +72,16 @@ namespace Game.Tests
 			Assert.Equal(new[] { "Spin_Slash", "Triple_Arrow", "Flames_of_Fire" }, Data.SkillEquip.Select(s => T.refSkill[s].SKILL_NAME));
 			Assert.Equal(800, T.refSkill[3].SKILL_COLDTIME);
 
-			// The documented table format: header skipped, columns by position, no trailing newline.
+			// Header skipped, columns by position; CRLF and a trailing newline read the same, and the
+			// attack speed keeps its dot on a device whose decimal separator is a comma.
 			var add = (AddDictionary)Delegate.CreateDelegate(typeof(AddDictionary), T, "AddDictionaryRefWeapon");
-			var csv = new TextAsset("ID,NAME\n900,Test_Blade,900,3,70,1.5,47,0,0,0,0,1,0,-\n");
-			Assert.Throws<FormatException>(() => MADUtils.CSVLoad(csv, add));
+			var csv = new TextAsset("ID,NAME\r\n900,Test_Blade,900,3,70,1.5,47,0,0,0,0,1,0,-\r\n");
+			CultureInfo culture = CultureInfo.CurrentCulture;
+			CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+			try { MADUtils.CSVLoad(csv, add); } finally { CultureInfo.CurrentCulture = culture; }
 			Assert.Equal(3, T.refWeapon[900].ITEM_RARITY);
 			Assert.Equal(1.5f, T.refWeapon[900].ITEM_ATSPEED);
+			Assert.Equal("-", T.refWeapon[900].ITEM_ETC);
 		}
 
 		[Fact]
