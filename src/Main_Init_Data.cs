@@ -13,14 +13,13 @@ public class Main_Init_Data : MonoBehaviour {
      }
 
     /// <summary>
-    /// On first launch an id such as "52341Player" is generated and kept. Ids can repeat across
-    /// devices because there are only a million numbers.
+    /// On first launch an id such as "3f2a...9c1dPlayer" (a new GUID) is generated and kept, so
+    /// ids do not repeat across devices.
     /// </summary>
     void CheckID() {
         if (PlayerPrefs.GetString("USERID") == string.Empty)
         {
-            int rand = Random.Range(0, 1000000);
-            UserID = rand + "Player";
+            UserID = System.Guid.NewGuid().ToString("N") + "Player";
             PlayerPrefs.SetString("USERID", UserID);
         }
         else {
