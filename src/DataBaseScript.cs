@@ -1560,9 +1560,9 @@ public class DataBaseScript : MonoBehaviour {
 	/// </summary>
 	public int[] DataGet_Key_Break(int w_grade_)
 	{
-		int[] ket_now_ = new int[2];
-		ket_now_ [0] = 0;
-		ket_now_ [1] = 0;
+		int[] key_now_ = new int[2];
+		key_now_ [0] = 0;
+		key_now_ [1] = 0;
 
 		bool dragon_mana1 = false;
 		bool dragon_mana2 = false;
@@ -1579,40 +1579,40 @@ public class DataBaseScript : MonoBehaviour {
 		case 0:
 			break;
 		case 1:
-			ket_now_ [0] = Random.Range (2, 10);
-			ket_now_ [1] = 0;
+			key_now_ [0] = Random.Range (2, 10);
+			key_now_ [1] = 0;
 			break;
 		case 2:
-			ket_now_ [0] = Random.Range (5, 20);
-			ket_now_ [1] = 0;
+			key_now_ [0] = Random.Range (5, 20);
+			key_now_ [1] = 0;
 			break;
 		case 3:
-			ket_now_ [0] = Random.Range (20, 50);
+			key_now_ [0] = Random.Range (20, 50);
 			if (dragon_mana2) {
-				ket_now_ [1] = Random.Range (1, 3);
+				key_now_ [1] = Random.Range (1, 3);
 			} else {
-				ket_now_ [1] = 0;
+				key_now_ [1] = 0;
 			}
 			break;
 		case 4:
-			ket_now_ [0] = Random.Range (50, 200);
+			key_now_ [0] = Random.Range (50, 200);
 			if (dragon_mana2) {
-				ket_now_ [1] = Random.Range (2, 6);
+				key_now_ [1] = Random.Range (2, 6);
 			} else {
-				ket_now_ [1] = 1;
+				key_now_ [1] = 1;
 			}
 			break;
 		case 5:
-			ket_now_ [0] = Random.Range (100, 500);
+			key_now_ [0] = Random.Range (100, 500);
 			if (dragon_mana2) {
-				ket_now_ [1] = Random.Range (5, 20);
+				key_now_ [1] = Random.Range (5, 20);
 			} else {
-				ket_now_ [1] = 1;
+				key_now_ [1] = 1;
 			}
 			break;
 		}
 
-		return ket_now_;
+		return key_now_;
 	}
 
 	/// <summary>

@@ -679,9 +679,9 @@ public class GameScript : MonoBehaviour
         JS_PlayerOb.SendMessage("GetAttackPrefabNum"        , attack_ef_num     , SendMessageOptions.DontRequireReceiver);    
 
         // DEBUFF
-        int a_shield_cuum   = PlayerPrefs.GetInt("Skin_1") + 1;
-        int a_helmet_cuum   = PlayerPrefs.GetInt("Skin_2") + 1;
-        int a_wing_cuum     = PlayerPrefs.GetInt("Skin_3") + 1;
+        int shield_row      = PlayerPrefs.GetInt("Skin_1") + 1;
+        int helmet_row      = PlayerPrefs.GetInt("Skin_2") + 1;
+        int wing_row        = PlayerPrefs.GetInt("Skin_3") + 1;
 
         // Debuff Get        
 
@@ -690,15 +690,15 @@ public class GameScript : MonoBehaviour
         ap1_per                 = DataTableManager.Instance.refWeapon[weapon_id].ITEM_SP_VALUE;
         ap1_num                 = DataTableManager.Instance.refWeapon[weapon_id].ITEM_SP_NUM;
 
-        ap2_per                 = DataTableManager.Instance.refHelmet[a_helmet_cuum].SHIELD_SPVAL;
-        ap2_num                 = DataTableManager.Instance.refHelmet[a_helmet_cuum].SHIELD_SPNUM;
+        ap2_per                 = DataTableManager.Instance.refHelmet[helmet_row].SHIELD_SPVAL;
+        ap2_num                 = DataTableManager.Instance.refHelmet[helmet_row].SHIELD_SPNUM;
 
         // hit
-        hp1_per                 = DataTableManager.Instance.refShield[a_shield_cuum].SHIELD_SPVAL;
-        hp1_num                 = DataTableManager.Instance.refShield[a_shield_cuum].SHIELD_SPNUM;
+        hp1_per                 = DataTableManager.Instance.refShield[shield_row].SHIELD_SPVAL;
+        hp1_num                 = DataTableManager.Instance.refShield[shield_row].SHIELD_SPNUM;
 
-        hp2_per                 =  DataTableManager.Instance.refWing[a_wing_cuum].WING_SPVAL;
-        hp2_num                 = DataTableManager.Instance.refWing[a_wing_cuum].WING_SPNUM;
+        hp2_per                 =  DataTableManager.Instance.refWing[wing_row].WING_SPVAL;
+        hp2_num                 = DataTableManager.Instance.refWing[wing_row].WING_SPNUM;
     }
 
     void GETHP(int instance_hp)
@@ -1137,8 +1137,8 @@ public class GameScript : MonoBehaviour
         }
 
         // auto_potion_persent
-        int a_asd                       = (int) (PlayerPrefs.GetFloat("potion_float")*100);
-        Label_Persent_AutoPotion.text   = "" + a_asd + "%";
+        int auto_potion_persent         = (int) (PlayerPrefs.GetFloat("potion_float")*100);
+        Label_Persent_AutoPotion.text   = "" + auto_potion_persent + "%";
 
         // dt
         if (PlayerPrefs.GetInt("DAMTEXT") == 0)
@@ -1193,8 +1193,7 @@ public class GameScript : MonoBehaviour
 
     void toalphago(int a_num)
     {
-        int asd = a_num;
-        JS_Object.SendMessage("GOALPHAGO", asd, SendMessageOptions.DontRequireReceiver);
+        JS_Object.SendMessage("GOALPHAGO", a_num, SendMessageOptions.DontRequireReceiver);
     }
 
     void torank()

@@ -357,8 +357,8 @@ public class SelectMap_New : MonoBehaviour {
         else
         {
             // Shown when Check_Inven_Possible refuses the start.
-            string messdd = DataTableManager.Instance.GetLanguageData(173);
-            EffectManager.instance.SystemMessage(messdd, 2);
+            string message = DataTableManager.Instance.GetLanguageData(173);
+            EffectManager.instance.SystemMessage(message, 2);
         }
     }
 
@@ -382,8 +382,8 @@ public class SelectMap_New : MonoBehaviour {
             }
             else
             {
-                string messdd = DataTableManager.Instance.GetLanguageData(173);
-                EffectManager.instance.SystemMessage(messdd, 2);
+                string message = DataTableManager.Instance.GetLanguageData(173);
+                EffectManager.instance.SystemMessage(message, 2);
             }
         }
     }
