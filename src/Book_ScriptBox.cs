@@ -72,8 +72,8 @@ public class Book_ScriptBox : MonoBehaviour {
         float ats = DataTableManager.Instance.refWeapon[State_Book].ITEM_ATSPEED;
 
         // DPS is damage divided by attack speed, truncated: 120 damage at 1.5 gives 80.
-        int dps = (int)((float)dp / ats);
-        int dps_ = (int)((float)dp_ / ats);
+        int dps = (int)(dp / ats);
+        int dps_ = (int)(dp_ / ats);
 
         Label_WeaponName.text = "" + DataTableManager.Instance.GetNameData(DataTableManager.Instance.refWeapon[State_Book].ITEM_NAME_INT);
 

@@ -250,9 +250,8 @@ public class DataBaseScript : MonoBehaviour {
 	/// </summary>
 	public int DataGet_Skill_Value(int skillnumb_)
 	{
-		int skillnumb_temp = skillnumb_;
-		int skill_lv_temp = Singleton<DataManager>.Instance.gameData.PetLv[skillnumb_temp];
-		int skill_value_min_ = DataTableManager.Instance.refSkill [skillnumb_temp].SKILL_VALUE;
+		int skill_lv_temp = Singleton<DataManager>.Instance.gameData.PetLv[skillnumb_];
+		int skill_value_min_ = DataTableManager.Instance.refSkill [skillnumb_].SKILL_VALUE;
 		int skill_value_ = skill_value_min_ + skill_value_min_ * skill_lv_temp / 10;
 
 		return skill_value_;
@@ -1621,8 +1620,7 @@ public class DataBaseScript : MonoBehaviour {
 	public int Get_Drop_Boss_Coin(int stage_)
 	{
 		int get_coin_ = 1;
-		int temp_ = stage_;
-		get_coin_ = temp_ + Random.Range (0, 3);
+		get_coin_ = stage_ + Random.Range (0, 3);
 		return get_coin_;
 	}
 
@@ -2037,9 +2035,9 @@ public class DataBaseScript : MonoBehaviour {
 	{
 		string time_;
 		string tempH, tempM, tempS; 
-		int hour_ = (int)(getsec / 3600);
-		int min_ = (int)((getsec - 3600 * hour_) / 60);
-		int sec_ = (int)(getsec - hour_ * 3600 - min_ * 60);
+		int hour_ = getsec / 3600;
+		int min_ = (getsec - 3600 * hour_) / 60;
+		int sec_ = getsec - hour_ * 3600 - min_ * 60;
 
 		if (hour_ < 10)
 		{
@@ -2081,9 +2079,9 @@ public class DataBaseScript : MonoBehaviour {
 	{
 		string time_;
 		string tempH, tempM, tempS; 
-		int hour_ = (int)(getsec / 3600);
-		int min_ = (int)((getsec - 3600 * hour_) / 60);
-		int sec_ = (int)(getsec - hour_ * 3600 - min_ * 60);
+		int hour_ = getsec / 3600;
+		int min_ = (getsec - 3600 * hour_) / 60;
+		int sec_ = getsec - hour_ * 3600 - min_ * 60;
 
 		if (hour_ < 10)
 		{

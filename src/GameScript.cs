@@ -887,7 +887,7 @@ public class GameScript : MonoBehaviour
             int_enemy_hp_now = 0;
         }
 
-        Float_Enemy_Hp = (float) int_enemy_hp_now / (float) int_enemy_hp_max;
+        Float_Enemy_Hp = (float) int_enemy_hp_now / int_enemy_hp_max;
 
         Bar_Enemy_Hp.value = Float_Enemy_Hp;
         Label_Enemy_Hp.text = DataBaseScript.instance.Get_String_Number_Gold(int_enemy_hp_now) + " / " + DataBaseScript.instance.Get_String_Number_Gold(int_enemy_hp_max);

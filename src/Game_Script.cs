@@ -241,7 +241,7 @@ public class Game_Script : MonoBehaviour
 
 	void SETUI()
 	{
-		float hpPercent = (float)GameScript.HP/(float)GameScript.MAX_HP;
+		float hpPercent = (float)GameScript.HP/GameScript.MAX_HP;
 		BAR_HP.value = hpPercent;
 
 		// The gauge fills by one unit per second of play in StreamSkillColdtime, so Ult_Max is
