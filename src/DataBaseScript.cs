@@ -1066,9 +1066,6 @@ public class DataBaseScript : MonoBehaviour {
 		case 4:
 			SocialManager.instance.AchieveEnd (3);
 			break;
-		// Roll is 0..100 inclusive (Unity int Range excludes the max), 101 outcomes; success when
-		// roll <= upper_, so upper_ >= 100 always succeeds. Example: 3-star at level 10 gives
-		// 100-30=70; with plus_per_ 9 it becomes 70+6=76 (integer division), about 76% success.
 		case 5:
 			SocialManager.instance.AchieveEnd (4);
 			break;
@@ -1077,6 +1074,11 @@ public class DataBaseScript : MonoBehaviour {
 		return WeaponNumb;
 	}
 
+	/// <summary>
+	/// Roll is 0..100 inclusive (Unity int Range excludes the max), 101 outcomes; success when
+	/// roll &lt;= upper_, so upper_ &gt;= 100 always succeeds. Example: 3-star at level 10 gives
+	/// 100-30=70; with plus_per_ 9 it becomes 70+6=76 (integer division), about 76% success.
+	/// </summary>
 	public int WeaponUpgrade_(int wea_num_, int wea_lv_)
 	{
 		int wea_grade_ = 0;
