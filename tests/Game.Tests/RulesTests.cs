@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-	/// <summary>Job 15: the tables' look-ups and DataBaseScript's rules, values worked out by hand from src/Data.</summary>
+	/// <summary>The tables' look-ups and DataBaseScript's rules, values worked out by hand from src/Data.</summary>
 	public class RulesTests : GameTest
 	{
 		static DataTableManager T { get { return DataTableManager.Instance; } }
